@@ -10,6 +10,9 @@ public class LoadingScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         GameManager.HideBanner();
+        sr = GetComponent<SpriteRenderer>();
+        tempSprite = sr.sprite;
+        StartCoroutine(CallTimeCount());
 	    
 	}
 	
