@@ -3,30 +3,6 @@ using Xunit;
 
 public class CleaningTests : SceneTest
 {
-    static GameObject Prefab(string name)
-    {
-        var g = Make(name);
-        Player.Prefab(g);
-        return g;
-    }
-
-    static GameObject Hidden(string name)
-    {
-        var g = Make(name);
-        g.SetActive(false);
-        return g;
-    }
-
-    static void Drag(GameObject g, Vector3 to)
-    {
-        Player.Press(Camera.main.WorldToScreenPoint(g.transform.position));
-        Player.Frame();
-        Player.Press(Camera.main.WorldToScreenPoint(to));
-        Player.Run(0.1f);
-        Player.Release();
-        Player.Frame();
-    }
-
     [Fact]
     public void DishesAreWashedOneAfterAnother()
     {

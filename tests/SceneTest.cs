@@ -27,13 +27,40 @@ public abstract class SceneTest
         return g;
     }
 
-    /// <summary>Presses and releases the pointer over the object.</summary>
-    protected static void Tap(GameObject g)
+    /// <summary>Presses and releases the pointer over a world point.</summary>
+    protected static void Tap(Vector3 at)
     {
-        Player.Press(Camera.main.WorldToScreenPoint(g.transform.position));
+        Player.Press(Camera.main.WorldToScreenPoint(at));
         Player.Frame();
         Player.Release();
         Player.Frame();
+    }
+
+    protected static void Tap(GameObject g) => Tap(g.transform.position);
+
+    /// <summary>Presses over the object, moves the pointer to a world point and lets go there.</summary>
+    protected static void Drag(GameObject g, Vector3 to)
+    {
+        Player.Press(Camera.main.WorldToScreenPoint(g.transform.position));
+        Player.Frame();
+        Player.Press(Camera.main.WorldToScreenPoint(to));
+        Player.Run(0.1f);
+        Player.Release();
+        Player.Frame();
+    }
+
+    protected static GameObject Prefab(string name)
+    {
+        var g = Make(name);
+        Player.Prefab(g);
+        return g;
+    }
+
+    protected static GameObject Hidden(string name)
+    {
+        var g = Make(name);
+        g.SetActive(false);
+        return g;
     }
 
     protected static Sprite NewSprite(string name, int width = 10)

@@ -125,7 +125,7 @@ public class ButtonDressUpAnimation1 : MonoBehaviour {
         {
             Instantiate(winEffect, dressTarget.transform.position, Quaternion.identity);
         }
-        dressTarget.sprite = myDressTemp;
+        dressTarget.sprite = myDressesWhite;
         dressTarget2.sprite = myDressesWhite2;
         if (otherSR!=null)
         {

@@ -73,6 +73,7 @@ public class SaveImageFile : MonoBehaviour {
 
 	public void OpenDialog() {
 		Debug.Log("SHOW DIALOG");
+		show = true;
 		
 		if (nextThing != null)
 			nextThing.SetActive(true);
