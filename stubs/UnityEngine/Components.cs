@@ -34,9 +34,8 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-            new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture.name };
+            new Sprite { texture = texture, rect = rect, name = texture.name };
     }
 
     public class Texture2D : Object
@@ -135,7 +134,6 @@ namespace UnityEngine
     public class Camera
     {
         public static Camera main { get; } = new Camera();
-        public bool orthographic => true;
         public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - 240) / 80, (p.y - 400) / 80, p.z - 10);
         public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x * 80 + 240, p.y * 80 + 400, p.z + 10);
     }
