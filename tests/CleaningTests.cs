@@ -193,8 +193,8 @@ public class CleaningTests : SceneTest
         Assert.Equal(10, faucet.transform.localRotation.eulerAngles.z, 1);
     }
 
-    [Fact]
-    public void WashingMachineDoorOpensAndCloses()
+    /// <summary>A closed door with its clothes inside but not shown; item 1's sprite is hidden.</summary>
+    static MGDoor Door(bool itemColor2Shown)
     {
         var door = Make("door", 0, 0, true);
         var sr = door.AddComponent<SpriteRenderer>();
@@ -207,7 +207,7 @@ public class CleaningTests : SceneTest
         mg.itemColor1 = Make("red", 5, 5);
         mg.itemColor1.AddComponent<SpriteRenderer>().enabled = false;
         mg.itemColor2 = Make("blue", 5, 7);
-        mg.itemColor2.AddComponent<SpriteRenderer>();
+        mg.itemColor2.AddComponent<SpriteRenderer>().enabled = itemColor2Shown;
         foreach (var name in new[] { "dropAll1", "dropAll2", "MGButton", "onDoor1", "onDoor2", "store1", "store2" })
             typeof(MGDoor).GetField(name).SetValue(mg, Make(name, -5, 0, true));
         foreach (var off in new[] { mg.dropAll1, mg.dropAll2, mg.MGButton, mg.onDoor2, mg.store1, mg.store2 })
@@ -215,6 +215,16 @@ public class CleaningTests : SceneTest
         mg.targetDoor = Hidden("targetDoor");
         mg.myHint = Make("hint");
         Player.Frame();
+        return mg;
+    }
+
+    [Fact]
+    public void WashingMachineDoorOpensAndCloses()
+    {
+        var mg = Door(true);
+        var door = mg.gameObject;
+        var sr = door.GetComponent<SpriteRenderer>();
+        var clothes = door.transform.GetChild(0).gameObject;
         Assert.True(mg.myHint.activeSelf);
 
         Tap(door);
@@ -264,5 +274,43 @@ public class CleaningTests : SceneTest
         Assert.False(sound.isPlaying);
         Assert.True(door.collider2D.enabled);
         Assert.True(shirt.transform.position == Vector3.zero);
+    }
+
+    [Fact]
+    public void EmptyWashingMachineArmsTheOtherDropOrDoesNotStart()
+    {
+        var mg = Door(false);
+        Tap(mg.gameObject);
+        Assert.True(mg.dropAll2.collider2D.enabled);
+        Assert.False(mg.dropAll1.collider2D.enabled);
+
+        var start = Make("start", 3, 0, true);
+        var sound = start.AddComponent<AudioSource>();
+        var mgStart = start.AddComponent<MGStart>();
+        mgStart.doorTrans = mg.transform;
+        mgStart.myHint = Make("startHint");
+        mgStart.showStatus = Make("status").AddComponent<SpriteRenderer>();
+        mgStart.offs = NewSprite("off");
+        Player.Frame();
+        Tap(start);
+        Assert.Same(mgStart.offs, mgStart.showStatus.sprite);
+        Assert.False(sound.isPlaying || start.collider2D.enabled);
+    }
+
+    [Fact]
+    public void ItemsWithAnotherTagAreNotTaken()
+    {
+        var bin = Make("bin", 0, 0, true);
+        bin.AddComponent<TrashDrag>();
+        var shoe = Make("shoe", 0, 0.5f, true);
+        var sponge = Make("sponge", 5, 0, true);
+        var sr = sponge.AddComponent<SpriteRenderer>();
+        sponge.AddComponent<DragToMultiTarget>().TargetTag = "dirt";
+        var cup = Make("cup", 5, 0.5f, true);
+        Player.Run(0.1f);
+        Object.Destroy(cup);
+        Player.Frame();
+        Assert.Null(shoe.transform.parent);
+        Assert.True(sr.enabled && sponge.collider2D.enabled);
     }
 }

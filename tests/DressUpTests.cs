@@ -154,4 +154,29 @@ public class DressUpTests : SceneTest
         Tap(promo);
         Assert.Contains("OpenURL http://promo.example/" + next, log.ToString());
     }
+
+    [Fact]
+    public void DressUpWithoutAFlightChangesAtOnce()
+    {
+        var button = Make("button", -2, -4, true).AddComponent<ButtonDressUpAnimation1>();
+        button.dressTarget = Renderer("doll");
+        button.dressTarget2 = Renderer("doll2");
+        button.myDressesWhite = NewSprite("white");
+        button.thing2Show = new SpriteRenderer[0];
+        button.thing2Hide = new SpriteRenderer[0];
+        var canvas = Make("canvasButton", 2, -3, true).AddComponent<ButtonDressUpWithColliderOnCanvas>();
+        canvas.useFly = false;
+        canvas.dressTarget = Make("doll3", -1, 2).AddComponent<SpriteRenderer>();
+        canvas.dress = NewSprite("dress");
+        canvas.effecttemp = Prefab("Sparkle");
+        canvas.thing2Show = new SpriteRenderer[0];
+        canvas.thing2Hide = new SpriteRenderer[0];
+        Player.Frame();
+
+        Tap(button.gameObject);
+        Tap(canvas.gameObject);
+        Assert.Same(button.myDressesWhite, button.dressTarget.sprite);
+        Assert.Same(canvas.dress, canvas.dressTarget.sprite);
+        Assert.True(Player.Find("Sparkle(Clone)")[0].transform.position == new Vector3(-1, 2, 0));
+    }
 }

@@ -183,4 +183,30 @@ public class HintTests : SceneTest
         Player.Frame();
         Assert.Equal(0, fish.transform.localRotation.eulerAngles.y);
     }
+
+    [Fact]
+    public void SecondPressShowsTheDropHintOnlyAfterASecondHeld()
+    {
+        var basket = Make("basket", 3, 0, true);
+        var apple = Make("apple", -3, 0, true);
+        var show = apple.AddComponent<ShowHint>();
+        show.manualTarget = basket.collider2D;
+        show.secondHintHideRule = true;
+        show.HintSample = Prefab("Arrow");
+        Player.Frame();
+        var hint = Player.Find("Arrow(Clone)")[0];
+        Tap(apple);
+        var at = Camera.main.WorldToScreenPoint(apple.transform.position);
+        Player.Press(at);
+        Player.Run(0.5f);
+        Player.Release();
+        Player.Run(1);
+        Assert.False(hint.activeSelf);
+
+        Player.Press(at);
+        Player.Run(0.5f);
+        Assert.False(hint.activeSelf);
+        Player.Run(0.6f);
+        Assert.True(hint.activeSelf);
+    }
 }

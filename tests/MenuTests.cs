@@ -183,4 +183,31 @@ public class MenuTests : SceneTest
         Player.Run(2.1f);
         Assert.True(one.char1.transform.position == new Vector3(5, 0, 0));
     }
+
+    [Fact]
+    public void LandscapeTermKeepsTheLandscapeLayout()
+    {
+        var term = Make("term").AddComponent<TermMaker>();
+        term.PortPart = Make("port");
+        term.LandPart = Hidden("land");
+        Player.Frame();
+        Assert.True(term.LandPart.activeSelf);
+        Assert.False(term.PortPart);
+    }
+
+    [Fact]
+    public void CharacterIgnoresShowUntilItIsBackAtItsHidingPlace()
+    {
+        var bear = Make("bear").AddComponent<PopupCharShowup>();
+        bear.showPos = Make("show", 0, -2).transform;
+        bear.hidePos = Make("hide", 0, -6).transform;
+        bear.audioClips = new[] { Clip("hello", 2) };
+        Player.Frame();
+        bear.Show();
+        Player.Run(0.5f);
+        bear.Show();
+        Player.Run(6);
+        Assert.True(bear.transform.position == bear.hidePos.position);
+        Assert.Equal(2, log.ToString().Split("play hello").Length);
+    }
 }
