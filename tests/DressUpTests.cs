@@ -45,17 +45,24 @@ public class DressUpTests : SceneTest
         Assert.Same(button.myDressesWhite2, button.dressTarget2.sprite);
     }
 
-    [Fact]
-    public void CanvasButtonFliesACopyOfTheDressOnATapOnly()
+    /// <summary>A canvas button from world x 0.5 to 3.5 that dresses a doll at (-1, 2).</summary>
+    static ButtonDressUpWithColliderOnCanvas CanvasButton()
     {
-        Make("say").AddComponent<SoundSay>().clips = new[] { Clip("wow") };
-        var button = Make("button", 2, -3, true).AddComponent<ButtonDressUpWithColliderOnCanvas>();
+        var button = Make("canvasButton", 2, -3, true).AddComponent<ButtonDressUpWithColliderOnCanvas>();
         button.transform.localScale = new Vector3(3, 1, 1);
-        button.dressTarget = Make("doll", -1, 2).AddComponent<SpriteRenderer>();
+        button.dressTarget = Make("doll3", -1, 2).AddComponent<SpriteRenderer>();
         button.dress = NewSprite("dress");
         button.effecttemp = Prefab("Sparkle");
         button.thing2Show = new SpriteRenderer[0];
         button.thing2Hide = new SpriteRenderer[0];
+        return button;
+    }
+
+    [Fact]
+    public void CanvasButtonFliesACopyOfTheDressOnATapOnly()
+    {
+        Make("say").AddComponent<SoundSay>().clips = new[] { Clip("wow") };
+        var button = CanvasButton();
         Player.Frame();
 
         Drag(button.gameObject, new Vector3(2.8f, -3, 0));
@@ -164,13 +171,8 @@ public class DressUpTests : SceneTest
         button.myDressesWhite = NewSprite("white");
         button.thing2Show = new SpriteRenderer[0];
         button.thing2Hide = new SpriteRenderer[0];
-        var canvas = Make("canvasButton", 2, -3, true).AddComponent<ButtonDressUpWithColliderOnCanvas>();
+        var canvas = CanvasButton();
         canvas.useFly = false;
-        canvas.dressTarget = Make("doll3", -1, 2).AddComponent<SpriteRenderer>();
-        canvas.dress = NewSprite("dress");
-        canvas.effecttemp = Prefab("Sparkle");
-        canvas.thing2Show = new SpriteRenderer[0];
-        canvas.thing2Hide = new SpriteRenderer[0];
         Player.Frame();
 
         Tap(button.gameObject);
