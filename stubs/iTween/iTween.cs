@@ -95,7 +95,6 @@ public class iTween : MonoBehaviour
 
     void Apply(float t)
     {
-        var shake = t < 1 ? new Vector3(Random.Range(-1f, 1f) * nodes[1].x, Random.Range(-1f, 1f) * nodes[1].y, Random.Range(-1f, 1f) * nodes[1].z) : Vector3.zero;
         switch (kind)
         {
             case "move":
@@ -104,9 +103,16 @@ public class iTween : MonoBehaviour
                 break;
             case "rotate": transform.localRotation = Quaternion.Euler(Along(t)); break;
             case "scale": transform.localScale = Along(t); break;
-            case "shakePosition": transform.position = nodes[0] + shake; break;
-            case "shakeRotation": transform.localRotation = Quaternion.Euler(nodes[0] + shake); break;
+            case "shakePosition": transform.position = Shaken(t); break;
+            case "shakeRotation": transform.localRotation = Quaternion.Euler(Shaken(t)); break;
         }
+    }
+
+    /// <summary>The start value moved by a random offset up to the amount on each axis; the start value itself at t = 1.</summary>
+    Vector3 Shaken(float t)
+    {
+        var a = nodes[1];
+        return t < 1 ? nodes[0] + new Vector3(Random.Range(-1f, 1f) * a.x, Random.Range(-1f, 1f) * a.y, Random.Range(-1f, 1f) * a.z) : nodes[0];
     }
 
     /// <summary>The point at share t of the way through the nodes, at an even speed; the last node at t = 1.</summary>
