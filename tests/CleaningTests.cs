@@ -51,7 +51,12 @@ public class CleaningTests : SceneTest
         Assert.False(tool.DustCl.enabled || tool.waterCL.enabled || tool.hintRua.activeSelf || tool.hintLau.activeSelf);
         Assert.True(tool.hintStore.activeSelf && bin.collider2D.enabled);
 
-        Drag(plate, bin.transform.position);
+        // Let go in the frame that it reaches the bin.
+        Player.Press(Camera.main.WorldToScreenPoint(plate.transform.position));
+        Player.Frame();
+        Player.Press(Camera.main.WorldToScreenPoint(bin.transform.position));
+        Player.Release();
+        Player.Frame();
         Assert.Same(bin.transform, plate.transform.parent);
         Assert.False(tool.hintStore.activeSelf);
         Assert.True(cup.activeSelf);
@@ -154,6 +159,12 @@ public class CleaningTests : SceneTest
         Assert.Single(Player.Find("Win(Clone)"));
         Assert.True(next.activeSelf);
         Assert.False(tap);
+        var tapNoWater = Make("tap2", 0, 0, true).AddComponent<TouchAndMove>();
+        tapNoWater.thing2Control2 = Make("handle2");
+        Player.Frame();
+        Tap(tapNoWater.gameObject);
+        Player.Run(1.1f);
+        Assert.True(tapNoWater.collider2D.enabled);
     }
 
     [Fact]

@@ -112,7 +112,7 @@ public class HintTests : SceneTest
     public void KillHintPointsAtTheNearestRemainingTarget()
     {
         var near = Make("near", 2, 0);
-        var far = Make("far", 5, 0);
+        var far = Make("far", 5, 0, true);
         var cloth = Make("cloth", 0, -2, true);
         cloth.AddComponent<Drag>();
         var kill = cloth.AddComponent<ShowKillHints>();
@@ -127,6 +127,9 @@ public class HintTests : SceneTest
         Object.Destroy(near);
         Player.Frame();
         Assert.True(hint.activeSelf && hint.transform.position == far.transform.position);
+        Drag(cloth, far.transform.position);
+        Assert.False(hint);
+        Assert.Null(cloth.GetComponent<ShowKillHints>());
     }
 
     [Fact]

@@ -148,20 +148,20 @@ public class MenuTests : SceneTest
     [Fact]
     public void IntroCharactersSpeakInTurnThenLeave()
     {
-        PopupStartGame Intro(AudioClip say2)
+        PopupStartGame Intro(AudioClip say1, AudioClip say2)
         {
             var intro = Make("intro").AddComponent<PopupStartGame>();
             intro.char1 = Make("mom", 0, 0);
             intro.char2 = Make("dad", 0, -3);
             intro.mouth1 = Make("mouth1").AddComponent<Animator>();
             intro.mouth2 = Make("mouth2").AddComponent<Animator>();
-            intro.say1 = Clip("hi");
+            intro.say1 = say1;
             intro.say2 = say2;
             intro.nextThing = Hidden("next");
             Player.Frame();
             return intro;
         }
-        var both = Intro(Clip("there"));
+        var both = Intro(Clip("hi"), Clip("there"));
         Assert.True(both.char1.activeSelf && both.char2.activeSelf);
         Assert.Equal(1, both.mouth1.GetInteger("stage"));
         Player.Run(1);
@@ -175,13 +175,20 @@ public class MenuTests : SceneTest
         Assert.True(both.char1.transform.position == new Vector3(5, 0, 0) && both.char2.transform.position == new Vector3(-5, -3, 0));
 
         Player.Clear();
-        var one = Intro(null);
+        var one = Intro(Clip("hi"), null);
         Assert.True(one.char1.activeSelf);
         Assert.False(one.char2.activeSelf);
         Player.Run(1.1f);
         Assert.True(one.nextThing.activeSelf);
         Player.Run(2.1f);
         Assert.True(one.char1.transform.position == new Vector3(5, 0, 0));
+        Player.Clear();
+        var second = Intro(null, Clip("there"));
+        Assert.False(second.char1.activeSelf);
+        Player.Frame();
+        Assert.Equal(1, second.mouth2.GetInteger("stage"));
+        Player.Run(1.1f);
+        Assert.True(second.nextThing.activeSelf);
     }
 
     [Fact]

@@ -45,9 +45,10 @@ public class BATController : MonoBehaviour {
         if (canStore && transform.parent != myParent)
         {
             hintStore.gameObject.SetActive(false);
-            // Being reparented while storable means it was stored. The hint is hidden first
-            // because this Update stops once the component is destroyed.
+            // Being reparented while storable means it was stored. Destroy waits for the end of
+            // the frame, so the rest of this Update is skipped to keep the hint hidden.
             Destroy(this);
+            return;
         }
 
         // With no children left, the item turns draggable toward the store. This runs once,
@@ -89,6 +90,10 @@ public class BATController : MonoBehaviour {
                       
                      
                 }
+            }
+            else
+            {
+                DustCl.enabled = false;
             }
 
 		}
@@ -153,6 +158,10 @@ public class BATController : MonoBehaviour {
                      
                     }
                 
+                }
+                else
+                {
+                    waterCL.enabled = false;
                 }
             }
 

@@ -73,6 +73,8 @@ public class ColliderHint : MonoBehaviour {
             {
 
                 transform.localScale =scale1;
+                if (controlOther)
+                    otherThing.transform.localScale = scale1;
             }
             if (sr != null && sr.color != Color.white)
             {

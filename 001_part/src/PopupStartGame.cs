@@ -26,13 +26,14 @@ public class PopupStartGame : MonoBehaviour {
 	}
 	
 	void Start () {
-		AudioSource.PlayClipAtPoint (say1, Vector3.zero);
+		if (say1 != null)
+			AudioSource.PlayClipAtPoint (say1, Vector3.zero);
 		
 		if (mouth1 != null) 
 			mouth1.SetInteger("stage", 1);
 		
-		// Second speaker starts when the first clip ends.
-		Invoke ("S1", say1.length);
+		// Second speaker starts when the first clip ends, at once when there is none.
+		Invoke ("S1", say1 != null ? say1.length : 0);
 	}
 
 	void S1() {

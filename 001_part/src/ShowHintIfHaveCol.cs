@@ -33,6 +33,7 @@ public class ShowHintIfHaveCol : MonoBehaviour {
     void OnDestroy()
     {
         Destroy(myHint);
+        Destroy(yourHint);
     }
     void OnDisable()
     {

@@ -182,8 +182,7 @@ public class ShowKillHints : MonoBehaviour
         {
             return;
         }
-        // The comparison is with a Transform, not a Collider2D.
-        if (other.Equals(targetTemp))
+        if (other.transform.Equals(targetTemp))
         {
 
             canShow = false;

@@ -53,7 +53,7 @@ public class TouchAndMove : MonoBehaviour {
 
     void comeBack()
     {
-        if(thing2Control.startLifetime   <= 0.1f )
+        if(thing2Control != null && thing2Control.startLifetime   <= 0.1f )
         {
             Destroy(thing2Control.gameObject);
             if (winEffect != null)
