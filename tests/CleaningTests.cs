@@ -159,6 +159,7 @@ public class CleaningTests : SceneTest
         Assert.Single(Player.Find("Win(Clone)"));
         Assert.True(next.activeSelf);
         Assert.False(tap);
+
         var tapNoWater = Make("tap2", 0, 0, true).AddComponent<TouchAndMove>();
         tapNoWater.thing2Control2 = Make("handle2");
         Player.Frame();
