@@ -1,4 +1,3 @@
-using System.Xml.Schema;
 using UnityEngine;
 
 public class PopupStartGame : MonoBehaviour {
