@@ -4,8 +4,8 @@ public class DragToMultiTarget : MonoBehaviour {
     public string TargetTag;
     public float backTime = 3;
     private SpriteRenderer sr;
-    private bool heyCheck;
-    private GameObject currentOBject;
+    private bool hasTarget;
+    private GameObject currentObject;
     // Use this for initialization
 	void Start () {
         sr = GetComponent<SpriteRenderer>();
@@ -15,10 +15,10 @@ public class DragToMultiTarget : MonoBehaviour {
 	void Update () {
         // The touched target becomes null once it is destroyed. Only then does this item hide, and
         // it returns after backTime seconds.
-        if(heyCheck && currentOBject==null)
+        if(hasTarget && currentObject==null)
         {
             doHide();
-            heyCheck = false;
+            hasTarget = false;
         }
 	}
    
@@ -29,8 +29,8 @@ public class DragToMultiTarget : MonoBehaviour {
     {
         if( other.tag.Equals( TargetTag) )
         {
-            currentOBject = other.gameObject;
-            heyCheck = true;
+            currentObject = other.gameObject;
+            hasTarget = true;
            
         }
     }
