@@ -14,7 +14,7 @@ public class ShowHint : MonoBehaviour {
     public bool secondHintHideRule = false;
     public bool showIfNotStartPos = false;
     Vector3 startPos;
-    bool FisrtTime = true;
+    bool FirstTime = true;
 	// Use this for initialization
 	void Start () {
         if (getFromDrag)
@@ -68,10 +68,10 @@ public class ShowHint : MonoBehaviour {
         }
 
         canShow = true;
-        if (FisrtTime)
+        if (FirstTime)
         {
             doShowHint();
-            FisrtTime = false;
+            FirstTime = false;
         }
         else
         {

@@ -16,7 +16,7 @@ public class ShowKillHints : MonoBehaviour
     public bool showIfNotStartPos = false;
     Vector3 startPos;
     Vector3 currentStartPos;
-    bool FisrtTime = true;
+    bool FirstTime = true;
     Drag myDrag;
     bool canRun = false;
     public float delayShow = 1;
@@ -135,10 +135,10 @@ public class ShowKillHints : MonoBehaviour
         }
 
         canShow = true;
-        if (FisrtTime)
+        if (FirstTime)
         {
             doShowHint();
-            FisrtTime = false;
+            FirstTime = false;
         }
         else
         {
