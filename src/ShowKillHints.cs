@@ -45,7 +45,7 @@ public class ShowKillHints : MonoBehaviour
         targets = targets.OrderBy
             (
             p => Mathf.Abs(Vector3.Distance(p.transform.position, transform.position))
-            ).ToList(); ;
+            ).ToList();
         // Hints stay off for delayShow seconds after start.
         Invoke("en", delayShow);
     }
