@@ -19,7 +19,7 @@ public class SwimVN : MonoBehaviour {
     {
         // Tilts to 10 degrees about Z over 1 s while the water moves to endPos over 5 s.
         targetRotation = new Vector3(0, 0, 10);
-        Ro();
+        RotateToTarget();
         iTween.MoveTo(waterObject, endPos.position, 5);
         // One-shot: nothing here turns the collider back on. nextThing appears at 3 s, before the
         // water arrives.
@@ -29,7 +29,7 @@ public class SwimVN : MonoBehaviour {
         
 
     }
-    void Ro()
+    void RotateToTarget()
     {
          iTween.RotateTo(gameObject,
             iTween.Hash("rotation", targetRotation,

@@ -25,7 +25,7 @@ public class VoiNuoc : MonoBehaviour {
 			if (nextThing != null)
 				nextThing.SetActive( true );
 
-			Ro();
+			RotateToTarget();
 
 			// Disabling the collider stops further taps on this object.
 			collider2D.enabled = false;
@@ -34,11 +34,11 @@ public class VoiNuoc : MonoBehaviour {
 			nuoc.SetActive( false );
 			targetRotation = new Vector3(0, 0, -10);
 
-			Ro();
+			RotateToTarget();
 		}
 	}
 
-	private void Ro() {
+	private void RotateToTarget() {
 
 		// Turns to the absolute z angle, 10 or -10 degrees, over one second.
 		iTween.RotateTo (this.gameObject, iTween.Hash ("rotation", targetRotation, "time", 1, "delay", 0, "easetype", iTween.EaseType.linear));
