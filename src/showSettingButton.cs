@@ -9,24 +9,24 @@ public class showSettingButton : MonoBehaviour {
     public AudioClip soundCLick;
     public iTween.EaseType easetype;
     public iTween.EaseType Scaleeasetype;
-    private System.Collections.Generic.List<Transform> button;
-    private  System.Collections.Generic.List<Vector3> poss;
+    private System.Collections.Generic.List<Transform> buttons;
+    private  System.Collections.Generic.List<Vector3> positions;
 	void Awake()
 	{
         
         string sortLayer = GetComponent<SpriteRenderer>().sortingLayerName;
         int sortOrder = GetComponent<SpriteRenderer>().sortingOrder;
 
-         button = new System.Collections.Generic.List<Transform> ();
-        poss = new System.Collections.Generic.List<Vector3>();
+         buttons = new System.Collections.Generic.List<Transform> ();
+        positions = new System.Collections.Generic.List<Vector3>();
         foreach (Transform x in transform)
         {
             
-            button.Add(x);
+            buttons.Add(x);
             x.transform.position=x.transform.position;
-           // Each entry in poss is the open position for the button at the same index, so button
-           // and poss must stay in step.
-           poss.Add(x.localPosition);
+           // Each entry in positions is the open position for the button at the same index, so buttons
+           // and positions must stay in step.
+           positions.Add(x.localPosition);
           
             x.GetComponent<SpriteRenderer>().sortingLayerName=sortLayer;
             // One below the parent's order, so the buttons draw behind the toggle sprite.
@@ -60,9 +60,9 @@ public class showSettingButton : MonoBehaviour {
                Debug.Log("GO IN");
             collider2D.enabled=false;
 
-			for (int i = 0; i < button.Count; i++) {
-				iTween.MoveTo(button[i].gameObject, iTween.Hash ("position", Vector3.zero, "time", 1, "easetype", easetype, "islocal", true));
-				iTween.ScaleTo(button[i].gameObject, iTween.Hash("scale", Vector3.zero, "time", 1 , "easetype" , Scaleeasetype));
+			for (int i = 0; i < buttons.Count; i++) {
+				iTween.MoveTo(buttons[i].gameObject, iTween.Hash ("position", Vector3.zero, "time", 1, "easetype", easetype, "islocal", true));
+				iTween.ScaleTo(buttons[i].gameObject, iTween.Hash("scale", Vector3.zero, "time", 1 , "easetype" , Scaleeasetype));
 			}
         }
         else
@@ -71,13 +71,13 @@ public class showSettingButton : MonoBehaviour {
                Debug.Log("GO OUT");
             collider2D.enabled = false;
            
-            for (int i = 0; i < button.Count; i++)
+            for (int i = 0; i < buttons.Count; i++)
             {
-                button[i].gameObject.SetActive(true);
+                buttons[i].gameObject.SetActive(true);
                 // Each button starts at the toggle's position so it flies out from there.
-                button[i].transform.position = transform.position;
-                iTween.MoveTo(button[i].gameObject, iTween.Hash("position", poss[i], "time", 1, "easetype", easetype, "islocal", true));
-  				iTween.ScaleTo(button[i].gameObject, iTween.Hash("scale", Vector3.one, "time", 1 , "easetype" , Scaleeasetype));
+                buttons[i].transform.position = transform.position;
+                iTween.MoveTo(buttons[i].gameObject, iTween.Hash("position", positions[i], "time", 1, "easetype", easetype, "islocal", true));
+  				iTween.ScaleTo(buttons[i].gameObject, iTween.Hash("scale", Vector3.one, "time", 1 , "easetype" , Scaleeasetype));
             }
         }
         // Clicks come back after 1.1 s, just after the 1 s tweens end, so a click cannot land
