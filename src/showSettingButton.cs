@@ -23,7 +23,6 @@ public class showSettingButton : MonoBehaviour {
         {
             
             buttons.Add(x);
-            x.transform.position=x.transform.position;
            // Each entry in positions is the open position for the button at the same index, so buttons
            // and positions must stay in step.
            positions.Add(x.localPosition);
