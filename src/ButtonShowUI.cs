@@ -24,9 +24,9 @@ public class ButtonShowUI : ButtonAction {
         }
      // Every direct child is turned off first so only myGUI ends up visible, as long as it is one
      // of those children.
-     foreach(Transform i in mainGUI.transform)
+     foreach(Transform child in mainGUI.transform)
      {
-         i.gameObject.SetActive(false);
+         child.gameObject.SetActive(false);
      }
 
      if (TouchSound != null)
